@@ -15,7 +15,7 @@ namespace AndonApp
                 return null;
             }
 
-            return ImageSource.FromResource(Source, null);
+            return ImageSource.FromResource(Source, typeof(ImageResourceExtension).Assembly);
         }
     }
 }
