@@ -178,7 +178,7 @@ namespace AndonApp
 			lock (collisionLock)
 			{
 				var report = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
-				return report.ButtonColor;
+				return report?.ButtonColor ?? 0;
 			}
 		}
 
@@ -241,7 +241,7 @@ namespace AndonApp
 			lock (collisionLock)
 			{
 				var report = database.Query<AndonButtons>("SELECT ButtonTextL1Small FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
-				return report.ButtonTextL1Small;
+				return report?.ButtonTextL1Small;
 			}
 		}
 
@@ -250,7 +250,7 @@ namespace AndonApp
 			lock (collisionLock)
 			{
 				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
-				return report.ButtonTextL2Big;
+				return report?.ButtonTextL2Big;
 			}
 		}
 
