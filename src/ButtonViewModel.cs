@@ -283,20 +283,20 @@ namespace AndonApp
                     case 1:
                         // Every reload creates new ImageSource instances even when the colour has
                         // not changed.
-                        buttonColor1 = ImageSource.FromFile("GreenBT.gif");
-                        buttonColor1Active = ImageSource.FromFile("GreenBT_CLICK.gif");
+                        ButtonColor1 = ImageSource.FromFile("GreenBT.gif");
+                        ButtonColor1Active = ImageSource.FromFile("GreenBT_CLICK.gif");
                         ButtonColor1 = buttonColor1;
                         ButtonColor1Active = buttonColor1Active;
                         break;
                     case 2:
-                        buttonColor1 = ImageSource.FromFile("YellowBT.gif");
-                        buttonColor1Active = ImageSource.FromFile("YellowBT_CLICK.gif");
+                        ButtonColor1 = ImageSource.FromFile("YellowBT.gif");
+                        ButtonColor1Active = ImageSource.FromFile("YellowBT_CLICK.gif");
                         ButtonColor1 = buttonColor1;
                         ButtonColor1Active = buttonColor1Active;
                         break;
                     case 3:
-                        buttonColor1 = ImageSource.FromFile("RedBT.gif");
-                        buttonColor1Active = ImageSource.FromFile("RedBT_CLICK.gif");
+                        ButtonColor1 = ImageSource.FromFile("RedBT.gif");
+                        ButtonColor1Active = ImageSource.FromFile("RedBT_CLICK.gif");
                         ButtonColor1 = buttonColor1;
                         ButtonColor1Active = buttonColor1Active;
                         break;
@@ -305,20 +305,20 @@ namespace AndonApp
                 switch (button2IndexColor)
                 {
                     case 1:
-                        buttonColor2 = ImageSource.FromFile("GreenBT.gif");
-                        buttonColor2Active = ImageSource.FromFile("GreenBT_CLICK.gif");
+                        ButtonColor2 = ImageSource.FromFile("GreenBT.gif");
+                        ButtonColor2Active = ImageSource.FromFile("GreenBT_CLICK.gif");
                         ButtonColor2 = buttonColor2;
                         ButtonColor2Active = buttonColor2Active;
                         break;
                     case 2:
-                        buttonColor2 = ImageSource.FromFile("YellowBT.gif");
-                        buttonColor2Active = ImageSource.FromFile("YellowBT_CLICK.gif");
+                        ButtonColor2 = ImageSource.FromFile("YellowBT.gif");
+                        ButtonColor2Active = ImageSource.FromFile("YellowBT_CLICK.gif");
                         ButtonColor2 = buttonColor2;
                         ButtonColor2Active = buttonColor2Active;
                         break;
                     case 3:
-                        buttonColor2 = ImageSource.FromFile("RedBT.gif");
-                        buttonColor2Active = ImageSource.FromFile("RedBT_CLICK.gif");
+                        ButtonColor2 = ImageSource.FromFile("RedBT.gif");
+                        ButtonColor2Active = ImageSource.FromFile("RedBT_CLICK.gif");
                         ButtonColor2 = buttonColor2;
                         ButtonColor2Active = buttonColor2Active;
                         break;
@@ -327,20 +327,20 @@ namespace AndonApp
                 switch (button3IndexColor)
                 {
                     case 1:
-                        buttonColor3 = ImageSource.FromFile("GreenBT.gif");
-                        buttonColor3Active = ImageSource.FromFile("GreenBT_CLICK.gif");
+                        ButtonColor3 = ImageSource.FromFile("GreenBT.gif");
+                        ButtonColor3Active = ImageSource.FromFile("GreenBT_CLICK.gif");
                         ButtonColor3 = buttonColor3;
                         ButtonColor3Active = buttonColor3Active;
                         break;
                     case 2:
-                        buttonColor3 = ImageSource.FromFile("YellowBT.gif");
-                        buttonColor3Active = ImageSource.FromFile("YellowBT_CLICK.gif");
+                        ButtonColor3 = ImageSource.FromFile("YellowBT.gif");
+                        ButtonColor3Active = ImageSource.FromFile("YellowBT_CLICK.gif");
                         ButtonColor3 = buttonColor3;
                         ButtonColor3Active = buttonColor3Active;
                         break;
                     case 3:
-                        buttonColor3 = ImageSource.FromFile("RedBT.gif");
-                        buttonColor3Active = ImageSource.FromFile("RedBT_CLICK.gif");
+                        ButtonColor3 = ImageSource.FromFile("RedBT.gif");
+                        ButtonColor3Active = ImageSource.FromFile("RedBT_CLICK.gif");
                         ButtonColor3 = buttonColor3;
                         ButtonColor3Active = buttonColor3Active;
                         break;
@@ -349,20 +349,20 @@ namespace AndonApp
                 switch (button4IndexColor)
                 {
                     case 1:
-                        buttonColor4 = ImageSource.FromFile("GreenBT.gif");
-                        buttonColor4Active = ImageSource.FromFile("GreenBT_CLICK.gif");
+                        ButtonColor4 = ImageSource.FromFile("GreenBT.gif");
+                        ButtonColor4Active = ImageSource.FromFile("GreenBT_CLICK.gif");
                         ButtonColor4 = buttonColor4;
                         ButtonColor4Active = buttonColor4Active;
                         break;
                     case 2:
-                        buttonColor4 = ImageSource.FromFile("YellowBT.gif");
-                        buttonColor4Active = ImageSource.FromFile("YellowBT_CLICK.gif");
+                        ButtonColor4 = ImageSource.FromFile("YellowBT.gif");
+                        ButtonColor4Active = ImageSource.FromFile("YellowBT_CLICK.gif");
                         ButtonColor4 = buttonColor4;
                         ButtonColor4Active = buttonColor4Active;
                         break;
                     case 3:
-                        buttonColor4 = ImageSource.FromFile("RedBT.gif");
-                        buttonColor4Active = ImageSource.FromFile("RedBT_CLICK.gif");
+                        ButtonColor4 = ImageSource.FromFile("RedBT.gif");
+                        ButtonColor4Active = ImageSource.FromFile("RedBT_CLICK.gif");
                         ButtonColor4 = buttonColor4;
                         ButtonColor4Active = buttonColor4Active;
                         break;
@@ -371,20 +371,20 @@ namespace AndonApp
                 switch (button5IndexColor)
                 {
                     case 1:
-                        buttonColor5 = ImageSource.FromFile("GreenBT.gif");
-                        buttonColor5Active = ImageSource.FromFile("GreenBT_CLICK.gif");
+                        ButtonColor5 = ImageSource.FromFile("GreenBT.gif");
+                        ButtonColor5Active = ImageSource.FromFile("GreenBT_CLICK.gif");
                         ButtonColor5 = buttonColor5;
                         ButtonColor5Active = buttonColor5Active;
                         break;
                     case 2:
-                        buttonColor5 = ImageSource.FromFile("YellowBT.gif");
-                        buttonColor5Active = ImageSource.FromFile("YellowBT_CLICK.gif");
+                        ButtonColor5 = ImageSource.FromFile("YellowBT.gif");
+                        ButtonColor5Active = ImageSource.FromFile("YellowBT_CLICK.gif");
                         ButtonColor5 = buttonColor5;
                         ButtonColor5Active = buttonColor5Active;
                         break;
                     case 3:
-                        buttonColor5 = ImageSource.FromFile("RedBT.gif");
-                        buttonColor5Active = ImageSource.FromFile("RedBT_CLICK.gif");
+                        ButtonColor5 = ImageSource.FromFile("RedBT.gif");
+                        ButtonColor5Active = ImageSource.FromFile("RedBT_CLICK.gif");
                         ButtonColor5 = buttonColor5;
                         ButtonColor5Active = buttonColor5Active;
                         break;
@@ -393,20 +393,20 @@ namespace AndonApp
                 switch (button6IndexColor)
                 {
                     case 1:
-                        buttonColor6 = ImageSource.FromFile("GreenBT.gif");
-                        buttonColor6Active = ImageSource.FromFile("GreenBT_CLICK.gif");
+                        ButtonColor6 = ImageSource.FromFile("GreenBT.gif");
+                        ButtonColor6Active = ImageSource.FromFile("GreenBT_CLICK.gif");
                         ButtonColor6 = buttonColor6;
                         ButtonColor6Active = buttonColor6Active;
                         break;
                     case 2:
-                        buttonColor6 = ImageSource.FromFile("YellowBT.gif");
-                        buttonColor6Active = ImageSource.FromFile("YellowBT_CLICK.gif");
+                        ButtonColor6 = ImageSource.FromFile("YellowBT.gif");
+                        ButtonColor6Active = ImageSource.FromFile("YellowBT_CLICK.gif");
                         ButtonColor6 = buttonColor6;
                         ButtonColor6Active = buttonColor6Active;
                         break;
                     case 3:
-                        buttonColor6 = ImageSource.FromFile("RedBT.gif");
-                        buttonColor6Active = ImageSource.FromFile("RedBT_CLICK.gif");
+                        ButtonColor6 = ImageSource.FromFile("RedBT.gif");
+                        ButtonColor6Active = ImageSource.FromFile("RedBT_CLICK.gif");
                         ButtonColor6 = buttonColor6;
                         ButtonColor6Active = buttonColor6Active;
                         break;
