@@ -166,9 +166,8 @@ namespace AndonApp
             // With no "isLogged" key, the LoginPage set in the constructor stays.
             if (Current.Properties.ContainsKey("isLogged"))
             {
-                // Only the stored type is tested, not its value. A saved true or false both open
-                // AlertPane, and any other type opens LoginPage.
-                if (Current.Properties["isLogged"] is Boolean)
+                // A saved true opens AlertPane, and any other value opens LoginPage.
+                if (Current.Properties["isLogged"] is true)
                 {
                     MainPage = new AlertPane();
                 }
@@ -192,7 +191,7 @@ namespace AndonApp
             {
                 // Same choice as in OnStart, so every resume builds a new page that replaces the
                 // open one. Without the key, the current page is kept.
-                if (Current.Properties["isLogged"] is Boolean)
+                if (Current.Properties["isLogged"] is true)
                 {
                     MainPage = new AlertPane();
                 }
