@@ -285,20 +285,14 @@ namespace AndonApp
                         // not changed.
                         ButtonColor1 = ImageSource.FromFile("GreenBT.gif");
                         ButtonColor1Active = ImageSource.FromFile("GreenBT_CLICK.gif");
-                        ButtonColor1 = buttonColor1;
-                        ButtonColor1Active = buttonColor1Active;
                         break;
                     case 2:
                         ButtonColor1 = ImageSource.FromFile("YellowBT.gif");
                         ButtonColor1Active = ImageSource.FromFile("YellowBT_CLICK.gif");
-                        ButtonColor1 = buttonColor1;
-                        ButtonColor1Active = buttonColor1Active;
                         break;
                     case 3:
                         ButtonColor1 = ImageSource.FromFile("RedBT.gif");
                         ButtonColor1Active = ImageSource.FromFile("RedBT_CLICK.gif");
-                        ButtonColor1 = buttonColor1;
-                        ButtonColor1Active = buttonColor1Active;
                         break;
                 }
                 
@@ -307,20 +301,14 @@ namespace AndonApp
                     case 1:
                         ButtonColor2 = ImageSource.FromFile("GreenBT.gif");
                         ButtonColor2Active = ImageSource.FromFile("GreenBT_CLICK.gif");
-                        ButtonColor2 = buttonColor2;
-                        ButtonColor2Active = buttonColor2Active;
                         break;
                     case 2:
                         ButtonColor2 = ImageSource.FromFile("YellowBT.gif");
                         ButtonColor2Active = ImageSource.FromFile("YellowBT_CLICK.gif");
-                        ButtonColor2 = buttonColor2;
-                        ButtonColor2Active = buttonColor2Active;
                         break;
                     case 3:
                         ButtonColor2 = ImageSource.FromFile("RedBT.gif");
                         ButtonColor2Active = ImageSource.FromFile("RedBT_CLICK.gif");
-                        ButtonColor2 = buttonColor2;
-                        ButtonColor2Active = buttonColor2Active;
                         break;
                 }
 
@@ -329,20 +317,14 @@ namespace AndonApp
                     case 1:
                         ButtonColor3 = ImageSource.FromFile("GreenBT.gif");
                         ButtonColor3Active = ImageSource.FromFile("GreenBT_CLICK.gif");
-                        ButtonColor3 = buttonColor3;
-                        ButtonColor3Active = buttonColor3Active;
                         break;
                     case 2:
                         ButtonColor3 = ImageSource.FromFile("YellowBT.gif");
                         ButtonColor3Active = ImageSource.FromFile("YellowBT_CLICK.gif");
-                        ButtonColor3 = buttonColor3;
-                        ButtonColor3Active = buttonColor3Active;
                         break;
                     case 3:
                         ButtonColor3 = ImageSource.FromFile("RedBT.gif");
                         ButtonColor3Active = ImageSource.FromFile("RedBT_CLICK.gif");
-                        ButtonColor3 = buttonColor3;
-                        ButtonColor3Active = buttonColor3Active;
                         break;
                 }
 
@@ -351,20 +333,14 @@ namespace AndonApp
                     case 1:
                         ButtonColor4 = ImageSource.FromFile("GreenBT.gif");
                         ButtonColor4Active = ImageSource.FromFile("GreenBT_CLICK.gif");
-                        ButtonColor4 = buttonColor4;
-                        ButtonColor4Active = buttonColor4Active;
                         break;
                     case 2:
                         ButtonColor4 = ImageSource.FromFile("YellowBT.gif");
                         ButtonColor4Active = ImageSource.FromFile("YellowBT_CLICK.gif");
-                        ButtonColor4 = buttonColor4;
-                        ButtonColor4Active = buttonColor4Active;
                         break;
                     case 3:
                         ButtonColor4 = ImageSource.FromFile("RedBT.gif");
                         ButtonColor4Active = ImageSource.FromFile("RedBT_CLICK.gif");
-                        ButtonColor4 = buttonColor4;
-                        ButtonColor4Active = buttonColor4Active;
                         break;
                 }
 
@@ -373,20 +349,14 @@ namespace AndonApp
                     case 1:
                         ButtonColor5 = ImageSource.FromFile("GreenBT.gif");
                         ButtonColor5Active = ImageSource.FromFile("GreenBT_CLICK.gif");
-                        ButtonColor5 = buttonColor5;
-                        ButtonColor5Active = buttonColor5Active;
                         break;
                     case 2:
                         ButtonColor5 = ImageSource.FromFile("YellowBT.gif");
                         ButtonColor5Active = ImageSource.FromFile("YellowBT_CLICK.gif");
-                        ButtonColor5 = buttonColor5;
-                        ButtonColor5Active = buttonColor5Active;
                         break;
                     case 3:
                         ButtonColor5 = ImageSource.FromFile("RedBT.gif");
                         ButtonColor5Active = ImageSource.FromFile("RedBT_CLICK.gif");
-                        ButtonColor5 = buttonColor5;
-                        ButtonColor5Active = buttonColor5Active;
                         break;
                 }
 
@@ -395,20 +365,14 @@ namespace AndonApp
                     case 1:
                         ButtonColor6 = ImageSource.FromFile("GreenBT.gif");
                         ButtonColor6Active = ImageSource.FromFile("GreenBT_CLICK.gif");
-                        ButtonColor6 = buttonColor6;
-                        ButtonColor6Active = buttonColor6Active;
                         break;
                     case 2:
                         ButtonColor6 = ImageSource.FromFile("YellowBT.gif");
                         ButtonColor6Active = ImageSource.FromFile("YellowBT_CLICK.gif");
-                        ButtonColor6 = buttonColor6;
-                        ButtonColor6Active = buttonColor6Active;
                         break;
                     case 3:
                         ButtonColor6 = ImageSource.FromFile("RedBT.gif");
                         ButtonColor6Active = ImageSource.FromFile("RedBT_CLICK.gif");
-                        ButtonColor6 = buttonColor6;
-                        ButtonColor6Active = buttonColor6Active;
                         break;
                 }
 
