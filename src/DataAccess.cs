@@ -86,8 +86,7 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<Users> ("SELECT * FROM [Users] ORDER BY [Id] DESC").FirstOrDefault();
-				return report;
+				return database.Query<Users> ("SELECT * FROM [Users] ORDER BY [Id] DESC").FirstOrDefault();
 			}
 		}
 
@@ -95,8 +94,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<Users> ("SELECT * FROM [Users] ORDER BY [Id] DESC").FirstOrDefault();
-				return report.Name;
+				var user = database.Query<Users> ("SELECT * FROM [Users] ORDER BY [Id] DESC").FirstOrDefault();
+				return user.Name;
 			}
 		}
 
@@ -104,8 +103,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<Users> ("SELECT * FROM [Users] ORDER BY [Id] DESC").FirstOrDefault();
-				return report.Id;
+				var user = database.Query<Users> ("SELECT * FROM [Users] ORDER BY [Id] DESC").FirstOrDefault();
+				return user.Id;
 			}
 		}
 
@@ -177,8 +176,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
-				return report?.ButtonColor ?? 0;
+				var button = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
+				return button?.ButtonColor ?? 0;
 			}
 		}
 
@@ -186,8 +185,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 1").FirstOrDefault();
-				return report.ButtonColor;
+				var button = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 1").FirstOrDefault();
+				return button.ButtonColor;
 			}
 		}
 
@@ -195,8 +194,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 2").FirstOrDefault();
-				return report.ButtonColor;
+				var button = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 2").FirstOrDefault();
+				return button.ButtonColor;
 			}
 		}
 
@@ -204,8 +203,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 3").FirstOrDefault();
-				return report.ButtonColor;
+				var button = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 3").FirstOrDefault();
+				return button.ButtonColor;
 			}
 		}
 
@@ -213,8 +212,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 4").FirstOrDefault();
-				return report.ButtonColor;
+				var button = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 4").FirstOrDefault();
+				return button.ButtonColor;
 			}
 		}
 
@@ -222,8 +221,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 5").FirstOrDefault();
-				return report.ButtonColor;
+				var button = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 5").FirstOrDefault();
+				return button.ButtonColor;
 			}
 		}			
 
@@ -231,8 +230,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 6").FirstOrDefault();
-				return report.ButtonColor;
+				var button = database.Query<AndonButtons>("SELECT ButtonColor FROM [AndonButtons] WHERE [Id] = 6").FirstOrDefault();
+				return button.ButtonColor;
 			}
 		}
 
@@ -240,8 +239,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL1Small FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
-				return report?.ButtonTextL1Small;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL1Small FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
+				return button?.ButtonTextL1Small;
 			}
 		}
 
@@ -249,8 +248,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
-				return report?.ButtonTextL2Big;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = ?", id).FirstOrDefault();
+				return button?.ButtonTextL2Big;
 			}
 		}
 
@@ -258,8 +257,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 0").FirstOrDefault();
-				return report.ButtonTextL1Small;
+				var button = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 0").FirstOrDefault();
+				return button.ButtonTextL1Small;
 			}
 		}
 
@@ -267,48 +266,48 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 1").FirstOrDefault();
-				return report.ButtonTextL1Small;
+				var button = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 1").FirstOrDefault();
+				return button.ButtonTextL1Small;
 			}
 		}
 		public string GetButton2TextL1()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 2").FirstOrDefault();
-				return report.ButtonTextL1Small;
+				var button = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 2").FirstOrDefault();
+				return button.ButtonTextL1Small;
 			}
 		}
 		public string GetButton3TextL1()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 3").FirstOrDefault();
-				return report.ButtonTextL1Small;
+				var button = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 3").FirstOrDefault();
+				return button.ButtonTextL1Small;
 			}
 		}
 		public string GetButton4TextL1()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 4").FirstOrDefault();
-				return report.ButtonTextL1Small;
+				var button = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 4").FirstOrDefault();
+				return button.ButtonTextL1Small;
 			}
 		}
 		public string GetButton5TextL1()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 5").FirstOrDefault();
-				return report.ButtonTextL1Small;
+				var button = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 5").FirstOrDefault();
+				return button.ButtonTextL1Small;
 			}
 		}
 		public string GetButton6TextL1()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 6").FirstOrDefault();
-				return report.ButtonTextL1Small;
+				var button = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] WHERE [Id] = 6").FirstOrDefault();
+				return button.ButtonTextL1Small;
 			}
 		}
 
@@ -316,8 +315,8 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 0").FirstOrDefault();
-				return report.ButtonTextL2Big;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 0").FirstOrDefault();
+				return button.ButtonTextL2Big;
 			}
 		}
 
@@ -325,48 +324,48 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 1").FirstOrDefault();
-				return report.ButtonTextL2Big;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 1").FirstOrDefault();
+				return button.ButtonTextL2Big;
 			}
 		}
 		public string GetButton2TextL2()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 2").FirstOrDefault();
-				return report.ButtonTextL2Big;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 2").FirstOrDefault();
+				return button.ButtonTextL2Big;
 			}
 		}
 		public string GetButton3TextL2()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 3").FirstOrDefault();
-				return report.ButtonTextL2Big;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 3").FirstOrDefault();
+				return button.ButtonTextL2Big;
 			}
 		}
 		public string GetButton4TextL2()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 4").FirstOrDefault();
-				return report.ButtonTextL2Big;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 4").FirstOrDefault();
+				return button.ButtonTextL2Big;
 			}
 		}
 		public string GetButton5TextL2()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 5").FirstOrDefault();
-				return report.ButtonTextL2Big;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 5").FirstOrDefault();
+				return button.ButtonTextL2Big;
 			}
 		}
 		public string GetButton6TextL2()
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 6").FirstOrDefault();
-				return report.ButtonTextL2Big;
+				var button = database.Query<AndonButtons>("SELECT ButtonTextL2Big FROM [AndonButtons] WHERE [Id] = 6").FirstOrDefault();
+				return button.ButtonTextL2Big;
 			}
 		}
 
@@ -374,8 +373,7 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = database.Query<AndonButtons>("SELECT * FROM [AndonButtons] ORDER BY [ButtonPosition]");
-				return report.AsEnumerable();
+				return database.Query<AndonButtons>("SELECT * FROM [AndonButtons] ORDER BY [ButtonPosition]").AsEnumerable();
 			}
 		}
 
@@ -422,14 +420,13 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				var report = new DateTime ();
-				report = DateTime.Now;
+				var lastEventDateTime = DateTime.Now;
 				if (database.Table<AndonEvents> ().Any()) 
 				{
-					var report2 = database.Query<AndonEvents> ("SELECT * FROM [AndonEvents] ORDER BY [Id] DESC").FirstOrDefault();
-					report = report2.RecDateTime;
+					var lastEvent = database.Query<AndonEvents> ("SELECT * FROM [AndonEvents] ORDER BY [Id] DESC").FirstOrDefault();
+					lastEventDateTime = lastEvent.RecDateTime;
 				}
-				return report;
+				return lastEventDateTime;
 			}
 		}
 
@@ -437,13 +434,13 @@ namespace AndonApp
 		{
 			lock (collisionLock)
 			{
-				int report = 0;
+				int lastButtonClicked = 0;
 				if (database.Table<AndonEvents> ().Any()) 
 				{
-					var report2 = database.Query<AndonEvents> ("SELECT * FROM [AndonEvents] ORDER BY [Id] DESC").FirstOrDefault();
-					report = report2.ButtonClicked;
+					var lastEvent = database.Query<AndonEvents> ("SELECT * FROM [AndonEvents] ORDER BY [Id] DESC").FirstOrDefault();
+					lastButtonClicked = lastEvent.ButtonClicked;
 				}
-				return report;
+				return lastButtonClicked;
 			}
 		}
 
