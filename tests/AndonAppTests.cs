@@ -8,7 +8,7 @@ using Xunit;
 
 namespace AndonApp.Tests
 {
-    public class JobTests
+    public class AndonAppTests
     {
         [Fact]
         public void StartSeedsTheSixButtonsAndOpensLoginPage()
